@@ -1,0 +1,32 @@
+/*
+ * Size and weight choices for combo box text, using the same three sizes and three weights as the
+ * other controls.
+ */
+using System;
+using System.Windows.Forms;
+using System.Drawing.Drawing2D;
+using MetroFramework.Drawing;
+using MetroFramework.Components;
+using MetroFramework.Interfaces;
+
+
+namespace MetroFramework
+{
+    #region Enum
+
+    public enum MetroComboBoxSize
+    {
+        Small,
+        Medium,
+        Tall
+    }
+
+    public enum MetroComboBoxWeight
+    {
+        Light,
+        Regular,
+        Bold
+    }
+
+    #endregion
+}
