@@ -203,7 +203,7 @@ namespace Mediator
                 GamePresets.Visible = true; PresetRemove.Visible = true; Backup.Visible = true; BackupFolder.Visible = true; PresetFolderLocation.Visible = true; SetPresetFolder.Visible = true; PPTA.Visible = true;
                 GamePresets.Enabled = true; PresetRemove.Enabled = true; BackupFolder.Enabled = true; PresetFolderLocation.Enabled = true; SetPresetFolder.Enabled = true; Backup.Enabled = true; GameRemove.Enabled = true; GameProfiles.Enabled = true; GameAdd.Enabled = true; opengl.Enabled = true; d3d8.Enabled = true; d3d9.Enabled = true; dxgi.Enabled = true;
                 TheLazyConnect.Visible = true; presetPreview.Visible = true; Save.Visible = true; Reset.Visible = true; OfflinePreview.Visible = true;
-                foreach (MetroTabPage tab in tempControl.TabPages) { tabControl1.Controls.Add(tab); }
+                foreach (MetroTabPage tab in tempControl.TabPages.Cast<MetroTabPage>().ToList()) { tabControl1.Controls.Add(tab); }
                 controlState = Mediator.controlStatus.Idle;
             }
             // Cancelling an add drops the last list item, which is the entry appended by GameAdd.

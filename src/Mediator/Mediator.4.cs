@@ -277,7 +277,7 @@ namespace Mediator
                 OfflinePreview.Visible = true;
                 // The tab pages are removed from tempControl as they are added, so this loop runs
                 // only once, guarded by the state check.
-                foreach (MetroTabPage tab in tempControl.TabPages)
+                foreach (MetroTabPage tab in tempControl.TabPages.Cast<MetroTabPage>().ToList())
                 {
                     tabControl1.Controls.Add(tab);
                 }

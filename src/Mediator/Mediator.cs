@@ -178,6 +178,7 @@ namespace Mediator
             Ordering1.ItemCheck += Ordering1_ItemCheck;
             Ordering1.ItemSelectionChanged += Ordering1_ItemSelectionChanged;
             Ordering1.MouseClick += Ordering1_Click;
+            Ordering1.ItemMouseHover += Ordering1_ItemMouseHover;
             Ordering1.Cursor = Cursors.Hand;
             Ordering1.MouseWheel += Ordering1_MouseWheel;
             UP.MouseWheel += Ordering1_MouseWheel;
@@ -285,7 +286,7 @@ namespace Mediator
                 // During the tutorial every tab except "Setup" is moved into tempControl. Adding a
                 // TabPage to another control takes it out of tabControl1, so only Setup stays
                 // visible.
-                foreach (TabPage page in tabControl1.TabPages)
+                foreach (TabPage page in new ArrayList(tabControl1.TabPages))
                 {
                     if (page.Text.CompareTo("Setup") != 0)
                     {

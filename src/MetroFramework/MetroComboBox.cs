@@ -30,3 +30,17 @@ namespace MetroFramework
 
     #endregion
 }
+
+namespace MetroFramework.Controls
+{
+    public class MetroComboBox : ComboBox, IMetroComponent
+    {
+        public bool UseSelectable { get; set; }
+
+        public MetroColorStyle Style { get; set; }
+
+        public MetroThemeStyle Theme { get; set; }
+
+        public MetroStyleManager StyleManager { get; set; }
+    }
+}

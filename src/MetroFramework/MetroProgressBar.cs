@@ -27,3 +27,24 @@ namespace MetroFramework
     }
     #endregion
 }
+
+namespace MetroFramework.Controls
+{
+    /// <summary>
+    /// A progress bar; its Windows Forms style is ProgressBarStyle, as Style is the colour style.
+    /// </summary>
+    public class MetroProgressBar : ProgressBar, IMetroComponent
+    {
+        public new MetroColorStyle Style { get; set; }
+
+        public MetroThemeStyle Theme { get; set; }
+
+        public MetroStyleManager StyleManager { get; set; }
+
+        public ProgressBarStyle ProgressBarStyle
+        {
+            get { return base.Style; }
+            set { base.Style = value; }
+        }
+    }
+}

@@ -29,3 +29,17 @@ namespace MetroFramework
 
     #endregion
 }
+
+namespace MetroFramework.Controls
+{
+    public class MetroTabControl : TabControl, IMetroComponent
+    {
+        public bool UseSelectable { get; set; }
+
+        public MetroColorStyle Style { get; set; }
+
+        public MetroThemeStyle Theme { get; set; }
+
+        public MetroStyleManager StyleManager { get; set; }
+    }
+}

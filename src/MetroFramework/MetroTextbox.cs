@@ -31,3 +31,51 @@ namespace MetroFramework
 
     #endregion
 }
+
+namespace MetroFramework.Controls
+{
+    /// <summary>
+    /// A text box whose text takes the colour of its Style when UseStyleColors is set.
+    /// </summary>
+    public class MetroTextBox : TextBox, IMetroComponent
+    {
+        private MetroColorStyle style;
+        private bool useStyleColors;
+
+        public MetroTextBox()
+        {
+            BorderStyle = BorderStyle.FixedSingle;
+        }
+
+        public bool UseSelectable { get; set; }
+
+        public bool UseCustomForeColor { get; set; }
+
+        public MetroThemeStyle Theme { get; set; }
+
+        public MetroStyleManager StyleManager { get; set; }
+
+        public MetroColorStyle Style
+        {
+            get { return style; }
+            set { style = value; UseStyleColors = useStyleColors; }
+        }
+
+        public bool UseStyleColors
+        {
+            get { return useStyleColors; }
+            set
+            {
+                useStyleColors = value;
+                if (value)
+                {
+                    ForeColor = MetroPaint.GetStyleColor(style);
+                }
+                else if (!UseCustomForeColor)
+                {
+                    ForeColor = MetroPaint.ForeColor(Theme);
+                }
+            }
+        }
+    }
+}
