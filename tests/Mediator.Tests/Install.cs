@@ -17,8 +17,11 @@ namespace Mediator.Tests
         public readonly string Folder = Path.Combine(Path.GetTempPath(), "mediator-" + Guid.NewGuid().ToString("N"));
         private Mediator window;
 
-        public Install(Action<string> prepare = null)
+        private readonly bool show;
+
+        public Install(Action<string> prepare = null, bool show = true)
         {
+            this.show = show;
             string root = AppDomain.CurrentDomain.BaseDirectory;
             while (!Directory.Exists(Path.Combine(root, "stubs", "framework")))
                 root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
@@ -35,7 +38,8 @@ namespace Mediator.Tests
                 if (window == null)
                 {
                     window = new Mediator();
-                    window.Show();
+                    if (show)
+                        window.Show();
                     Application.DoEvents();
                 }
                 return window;
@@ -106,18 +110,18 @@ namespace Mediator.Tests
         }
 
         /// <summary>
-        /// Acts on the next modal dialog once it is open, as its user would.
+        /// Acts on the modal dialogs that open next, as their user would, until act says that it
+        /// has answered the one it waits for.
         /// </summary>
-        public static void Answer(Action<Form> act)
+        public static void Answer(Func<Form, bool> act)
         {
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += delegate
             {
                 foreach (Form form in Application.OpenForms)
-                    if (form.Modal)
+                    if (form.Modal && act(form))
                     {
                         timer.Dispose();
-                        act(form);
                         return;
                     }
             };
