@@ -95,7 +95,8 @@ namespace Mediator
             try
             {
                 string presetTitle = GamePresets.SelectedItem.ToString();
-                using (StreamReader Ini = new StreamReader(".\\ReShade\\PersonalFiles\\Presets\\" + presetTitle + "\\Pipeline.cfg"))
+                string loc = presetFolderLocationValue != "" ? presetFolderLocationValue + "\\" : ".\\ReShade\\PersonalFiles\\Presets\\";
+                using (StreamReader Ini = new StreamReader(loc + presetTitle + "\\Pipeline.cfg"))
                 {
                     using (var newItem = new StringWriter()) {
                         while (!(Ini.EndOfStream))
@@ -108,7 +109,7 @@ namespace Mediator
                 }
                 foreach (FM_Suite Storage in fm_Suites)
                 {
-                    using (StreamReader Ini = new StreamReader(".\\ReShade\\PersonalFiles\\Presets\\" + presetTitle + "\\" + Storage.fm_Suite.Name + ".cfg"))
+                    using (StreamReader Ini = new StreamReader(loc + presetTitle + "\\" + Storage.fm_Suite.Name + ".cfg"))
                     while (!(Ini.EndOfStream))
                     {
                         using (var newItem = new StringWriter())
@@ -120,7 +121,7 @@ namespace Mediator
                         }
                     }
                 }
-                InfoBox.Text = "Loaded application preset \"" + presetTitle + "\" successfully from \".\\ReShade\\PersonalFiles\\Presets\\" + presetTitle + "\\\"";
+                InfoBox.Text = "Loaded application preset \"" + presetTitle + "\" successfully from \"" + loc + presetTitle + "\\\"";
                 BackupFolder.Text = presetTitle;
                 Backup.Highlight = true;
                 Backup.Text = "Add";

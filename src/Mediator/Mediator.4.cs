@@ -46,21 +46,22 @@ namespace Mediator
                         controlState = controlStatus.PresetTrainingT3;
                     }
 
+                    string loc = presetFolderLocationValue != "" ? presetFolderLocationValue + "\\" : ".\\ReShade\\PersonalFiles\\Presets\\";
                     // Copies overwrite existing files, so Update replaces the preset in place; a
                     // preset name containing path separators creates nested folders.
-                    Directory.CreateDirectory(".\\ReShade\\PersonalFiles\\Presets\\" + BackupFolder.Text);
-                    File.Copy(".\\ReShade\\Pipeline.cfg", ".\\ReShade\\PersonalFiles\\Presets\\" + BackupFolder.Text + "\\Pipeline.cfg", true);
+                    Directory.CreateDirectory(loc + BackupFolder.Text);
+                    File.Copy(".\\ReShade\\Pipeline.cfg", loc + BackupFolder.Text + "\\Pipeline.cfg", true);
                     foreach (FM_Suite fp in fm_Suites)
                     {
-                        File.Copy(".\\ReShade\\" + fp.fm_Suite.Name + ".cfg", ".\\ReShade\\PersonalFiles\\Presets\\" + BackupFolder.Text + "\\" + fp.fm_Suite.Name + ".cfg", true);
+                        File.Copy(".\\ReShade\\" + fp.fm_Suite.Name + ".cfg", loc + BackupFolder.Text + "\\" + fp.fm_Suite.Name + ".cfg", true);
                     }
-                    InfoBox.Text = "Created application preset \"" + BackupFolder.Text + "\" successfully in \".\\ReShade\\PersonalFiles\\Presets\\" + BackupFolder.Text + "\\\"";
+                    InfoBox.Text = "Created application preset \"" + BackupFolder.Text + "\" successfully in \"" + loc + BackupFolder.Text + "\\\"";
 
-                    Directory.CreateDirectory(".\\ReShade\\PersonalFiles\\Presets\\" + BackupFolder.Text + "\\TheLazyNet");
+                    Directory.CreateDirectory(loc + BackupFolder.Text + "\\TheLazyNet");
                     // Combined file: a header line, the raw Pipeline.cfg lines, then for each
                     // suite a "TheLazyFrameworkSuiteName:" marker followed by that suite's lines.
                     // A reader has to split on these markers, so their order matters.
-                    using (StreamWriter sw = new StreamWriter(".\\ReShade\\PersonalFiles\\Presets\\" + BackupFolder.Text + "\\TheLazyNet\\TheLazyFrameworkPreset.cfg", false, Encoding.ASCII))
+                    using (StreamWriter sw = new StreamWriter(loc + BackupFolder.Text + "\\TheLazyNet\\TheLazyFrameworkPreset.cfg", false, Encoding.ASCII))
                     {
                         sw.WriteLine("TheLazyFrameworkEffectOrdering:Pipeline.cfg for Mediator v1.1");
                         using (StreamReader sr = new StreamReader(".\\ReShade\\Pipeline.cfg"))
