@@ -489,7 +489,7 @@ namespace Mediator
             {
                 string readLine,
                     itemLine;
-                using (StringReader getPageContent = new StringReader(client.DownloadString("https://sfx.thelazy.net/games/preset/newlist/?page=" + page)))
+                using (StringReader getPageContent = new StringReader(client.DownloadString(theLazyNetUrl + "/games/preset/newlist/?page=" + page)))
                     while ((readLine = getPageContent.ReadLine()) != null)
                     {
                         // Removes exactly 16 spaces of indentation so the StartsWith tests below
@@ -502,7 +502,7 @@ namespace Mediator
                             readLine = readLine.Replace("<td><a href=\"/games/preset/", "");
                             // Keeps the preset id, i.e. the text up to the next "/".
                             readLine = readLine.Substring(0, readLine.IndexOf("/"));
-                            itemLine = client.DownloadString("https://sfx.thelazy.net/games/preset/" + readLine);
+                            itemLine = client.DownloadString(theLazyNetUrl + "/games/preset/" + readLine);
                             if (itemLine.Contains("TheLazyFrameworkSuiteName:") && itemLine.Contains("TheLazyFrameworkEffectOrdering:Pipeline.cfg for Mediator v1.1"))
                             {
                                 // The counters are stored as label text and parsed back. Refresh
@@ -526,7 +526,7 @@ namespace Mediator
                 if (preset.MoveNext())
                 {
                     pictureList.Clear();
-                    using (StringReader getGamePage = new StringReader(client.DownloadString("https://sfx.thelazy.net/games/preset/" + preset.Current)))
+                    using (StringReader getGamePage = new StringReader(client.DownloadString(theLazyNetUrl + "/games/preset/" + preset.Current)))
                         while ((itemLine = getGamePage.ReadLine()) != null)
                         {
                             if (itemLine.StartsWith("    <title>"))
@@ -554,7 +554,7 @@ namespace Mediator
                         }
                     picture = pictureList.GetEnumerator();
                     if (picture.MoveNext())
-                        presetPreview.Load("https://sfx.thelazy.net/static/media/smallthumb/" + picture.Current);
+                        presetPreview.Load(theLazyNetUrl + "/static/media/smallthumb/" + picture.Current);
                 }
             }
             catch (Exception E)

@@ -45,7 +45,7 @@ namespace Mediator
                 pictureList.Clear();
                 // The page is parsed line by line by exact leading whitespace, so any change in
                 // the site's indentation silently leaves the labels and previews unchanged.
-                using (StringReader reader = new StringReader(client.DownloadString("https://sfx.thelazy.net/games/preset/" + preset.Current)))
+                using (StringReader reader = new StringReader(client.DownloadString(theLazyNetUrl + "/games/preset/" + preset.Current)))
                 {
                     string html;
                     while ((html = reader.ReadLine()) != null)
@@ -68,7 +68,7 @@ namespace Mediator
                     }
                 }
                 picture = pictureList.GetEnumerator();
-                if (picture.MoveNext() == true) { presetPreview.Load("https://sfx.thelazy.net/static/media/smallthumb/" + picture.Current); }
+                if (picture.MoveNext() == true) { presetPreview.Load(theLazyNetUrl + "/static/media/smallthumb/" + picture.Current); }
                 // With fewer than two thumbnails there is nothing to page through, so the preview
                 // buttons are hidden and the image is replaced by a bundled resource, even when
                 // one thumbnail was just loaded.
@@ -84,7 +84,7 @@ namespace Mediator
                 if (preset.MoveNext() == true)
                 {
                     pictureList.Clear();
-                    using (StringReader reader = new StringReader(client.DownloadString("https://sfx.thelazy.net/games/preset/" + preset.Current)))
+                    using (StringReader reader = new StringReader(client.DownloadString(theLazyNetUrl + "/games/preset/" + preset.Current)))
                     {
                         string html;
                         while ((html = reader.ReadLine()) != null)
@@ -102,7 +102,7 @@ namespace Mediator
                         }
                     }
                     picture = pictureList.GetEnumerator();
-                    if (picture.MoveNext() == true) { presetPreview.Load("https://sfx.thelazy.net/static/media/smallthumb/" + picture.Current); }
+                    if (picture.MoveNext() == true) { presetPreview.Load(theLazyNetUrl + "/static/media/smallthumb/" + picture.Current); }
                     // Unlike the other branch, this one keeps the single loaded thumbnail instead
                     // of replacing it with the bundled image.
                     if (pictureList.Count < 2) { NextPreview.Visible = false; PreviousPreview.Visible = false; }
@@ -131,7 +131,7 @@ namespace Mediator
             // MoveNext returning false means the end was passed; a new enumerator plus one
             // MoveNext lands on the first item.
             if (preset.MoveNext() == false) { preset = presetList.GetEnumerator(); preset.MoveNext(); }
-            using (StringReader reader = new StringReader(client.DownloadString("https://sfx.thelazy.net/games/preset/" + preset.Current)))
+            using (StringReader reader = new StringReader(client.DownloadString(theLazyNetUrl + "/games/preset/" + preset.Current)))
             {
                 string html;
                 while ((html = reader.ReadLine()) != null)
@@ -149,7 +149,7 @@ namespace Mediator
                 }
             }
             picture = pictureList.GetEnumerator();
-            if (picture.MoveNext() == true) { presetPreview.Load("https://sfx.thelazy.net/static/media/smallthumb/" + picture.Current); }
+            if (picture.MoveNext() == true) { presetPreview.Load(theLazyNetUrl + "/static/media/smallthumb/" + picture.Current); }
             if (pictureList.Count < 2) { presetPreview.Image = Properties.Resources.PCMRgimpFullXX; NextPreview.Visible = false; PreviousPreview.Visible = false; }
             else { NextPreview.Visible = true; PreviousPreview.Visible = true; }
         }
@@ -160,7 +160,7 @@ namespace Mediator
         /// </summary>
         private void DownloadPreset_Click(object sender, EventArgs e)
         {
-            client.DownloadFile("https://sfx.thelazy.net/games/preset/" + preset.Current + "/download/", ".\\ReShade\\TheLazyNet.tmp");
+            client.DownloadFile(theLazyNetUrl + "/games/preset/" + preset.Current + "/download/", ".\\ReShade\\TheLazyNet.tmp");
             // The preset title becomes the backup folder name: characters outside the allowed set
             // are stripped, runs of whitespace collapse to one space, and leading spaces are
             // trimmed. Example: "  My  Preset!!" becomes "My Preset".

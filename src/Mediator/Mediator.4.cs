@@ -174,12 +174,12 @@ namespace Mediator
             // an empty list nothing is loaded.
             if (picture.MoveNext())
             {
-                presetPreview.Load("https://sfx.thelazy.net/static/media/smallthumb/" + picture.Current);
+                presetPreview.Load(theLazyNetUrl + "/static/media/smallthumb/" + picture.Current);
             }
             else
             {
                 picture = pictureList.GetEnumerator();
-                if (picture.MoveNext()) presetPreview.Load("https://sfx.thelazy.net/static/media/smallthumb/" + picture.Current);
+                if (picture.MoveNext()) presetPreview.Load(theLazyNetUrl + "/static/media/smallthumb/" + picture.Current);
             }
         }
 
@@ -207,7 +207,7 @@ namespace Mediator
             // order; running off the end wraps to the last thumbnail.
             if (picture.MoveNext())
             {
-                presetPreview.Load("https://sfx.thelazy.net/static/media/smallthumb/" + picture.Current);
+                presetPreview.Load(theLazyNetUrl + "/static/media/smallthumb/" + picture.Current);
                 current = picture.Current;
             }
             else
@@ -215,7 +215,7 @@ namespace Mediator
                 picture = pictureList.GetEnumerator();
                 if (picture.MoveNext())
                 {
-                    presetPreview.Load("https://sfx.thelazy.net/static/media/smallthumb/" + picture.Current);
+                    presetPreview.Load(theLazyNetUrl + "/static/media/smallthumb/" + picture.Current);
                     current = picture.Current;
                 }
             }

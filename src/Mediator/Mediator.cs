@@ -43,6 +43,9 @@ namespace Mediator
         private string hoverItemName;
         private ListViewItem hoverItem;
 
+        // The site's address: THELAZYNET_URL when it is set, else the site itself.
+        private string theLazyNetUrl = Environment.GetEnvironmentVariable("THELAZYNET_URL") ?? "https://sfx.thelazy.net";
+
         private System.Net.WebClient client = new System.Net.WebClient();
 
         private System.Windows.Forms.Integration.ElementHost elhost =

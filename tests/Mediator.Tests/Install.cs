@@ -22,13 +22,21 @@ namespace Mediator.Tests
         public Install(Action<string> prepare = null, bool show = true)
         {
             this.show = show;
-            string root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(root, "stubs", "framework")))
-                root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
-            Copy(Path.Combine(root, "stubs", "framework"), Folder);
+            Copy(Stub("framework"), Folder);
             Environment.CurrentDirectory = Folder;
             if (prepare != null)
                 prepare(Folder);
+        }
+
+        /// <summary>
+        /// The folder of the stand-in of that name in stubs/.
+        /// </summary>
+        public static string Stub(string name)
+        {
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(root, "stubs", name)))
+                root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
+            return Path.Combine(root, "stubs", name);
         }
 
         public Mediator Window
