@@ -117,6 +117,16 @@ namespace Mediator.Tests
         }
 
         [Fact]
+        public void UnreadablePipelineIsReported()
+        {
+            using (Install install = new Install(folder => File.Delete(Path.Combine(folder, "ReShade", "Pipeline.cfg"))))
+            {
+                Assert.StartsWith("Loading the configuration failed due to the following error: ", install.Info);
+                Assert.Empty(install.Get<ListView>("Ordering1").Items);
+            }
+        }
+
+        [Fact]
         public void ResetArmsDisarmsOnLeaveAndOnConfirmReloadsTheFiles()
         {
             using (Install install = new Install())
