@@ -41,7 +41,7 @@ namespace MetroFramework.Controls
         {
             FlatStyle = FlatStyle.Flat;
             FlatAppearance.BorderSize = 0;
-            Style = MetroColorStyle.Default;
+            Style = MetroColorStyle.Blue;
         }
 
         public Control ActiveControl { get; set; }
