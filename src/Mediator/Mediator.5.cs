@@ -51,7 +51,7 @@ namespace Mediator
                     fm_Suites.Clear();
                     Ordering1.Items.Clear();
                 }
-                List<string> suiteFiles = Directory.GetFiles(".\\ReShade\\", "*.cfg").Select(f => Path.GetFileNameWithoutExtension(f.Replace('\\', '/'))).ToList();
+                List<string> suiteFiles = Directory.GetFiles(".\\ReShade\\", "*.cfg").Select(f => Path.GetFileNameWithoutExtension(f)).ToList();
                 suiteFiles.Sort(StringComparer.Ordinal);
                 foreach (string suiteName in suiteFiles)
                 {

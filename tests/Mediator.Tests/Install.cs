@@ -118,18 +118,18 @@ namespace Mediator.Tests
         }
 
         /// <summary>
-        /// Acts on the modal dialogs that open next, as their user would, until act says that it
-        /// has answered the one it waits for.
+        /// Acts on the next modal dialog once it is open, as its user would.
         /// </summary>
-        public static void Answer(Func<Form, bool> act)
+        public static void Answer(Action<Form> act)
         {
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += delegate
             {
                 foreach (Form form in Application.OpenForms)
-                    if (form.Modal && act(form))
+                    if (form.Modal)
                     {
                         timer.Dispose();
+                        act(form);
                         return;
                     }
             };

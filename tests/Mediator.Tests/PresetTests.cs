@@ -112,7 +112,6 @@ namespace Mediator.Tests
                 Install.Answer(dialog =>
                 {
                     dialog.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
-                    return true;
                 });
                 install.Click("SetPresetFolder_Click");
                 Assert.Equal("PresetPath:" + chosen + nl, install.Read("ReShade/PersonalFiles/Global.ini"));

@@ -22,7 +22,6 @@ namespace Mediator.Tests
             {
                 dialog.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
                 dialog.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
-                return true;
             });
         }
 
