@@ -133,16 +133,18 @@ namespace Mediator
                 string modName = null;
                 if (GameProfiles.SelectedItem != null)
                     modName = ((GameProfile)GameProfiles.SelectedItem).name;
-                // This cast is used without a null check, so with no profile selected it throws.
-                // The catch then reports the failure after the files have already been copied.
-                var newProfile = (GameProfile)GameProfiles.SelectedItem;
-                newProfile.namePreset = presetTitle ?? ((GameProfile)GameProfiles.SelectedItem).namePreset;
-                var index = GameProfiles.SelectedIndex;
-                // The item is removed and re-inserted so the combo box redraws its text for the
-                // changed object.
-                GameProfiles.Items.Remove(GameProfiles.SelectedItem);
-                GameProfiles.Items.Insert(index, newProfile);
-                GameProfiles.SelectedIndex = index;
+                // With no profile selected there is nothing to relink.
+                if (modName != null)
+                {
+                    var newProfile = (GameProfile)GameProfiles.SelectedItem;
+                    newProfile.namePreset = presetTitle ?? ((GameProfile)GameProfiles.SelectedItem).namePreset;
+                    var index = GameProfiles.SelectedIndex;
+                    // The item is removed and re-inserted so the combo box redraws its text for the
+                    // changed object.
+                    GameProfiles.Items.Remove(GameProfiles.SelectedItem);
+                    GameProfiles.Items.Insert(index, newProfile);
+                    GameProfiles.SelectedIndex = index;
+                }
                 // Profile.ini lives in a folder named after the profile name, not the original
                 // directory name. The file is fully rewritten in the same five-key format that
                 // LoadGameProfiles requires.
@@ -178,7 +180,7 @@ namespace Mediator
             GamePresets.SelectedIndex = -1;
             if (((GameProfile)GameProfiles.SelectedItem).nameModule != null)
             {
-                if (controlState == controlStatus.enableRadio)
+                if (controlState == controlStatus.Idle)
                 {
                     d3d8.Enabled = true;
                     d3d9.Enabled = true;
@@ -518,75 +520,81 @@ namespace Mediator
                             }
                         }
                     }
-                preset = presetList.GetEnumerator();
-                if (presetList.Count > 1)
-                    NextPreset.Visible = true;
-                if (presetList.Count > 1)
-                    PreviousPreset.Visible = true;
-                if (preset.MoveNext())
+                Invoke((MethodInvoker)delegate
                 {
-                    pictureList.Clear();
-                    using (StringReader getGamePage = new StringReader(client.DownloadString(theLazyNetUrl + "/games/preset/" + preset.Current)))
-                        while ((itemLine = getGamePage.ReadLine()) != null)
-                        {
-                            if (itemLine.StartsWith("    <title>"))
+                    preset = presetList.GetEnumerator();
+                    if (presetList.Count > 1)
+                        NextPreset.Visible = true;
+                    if (presetList.Count > 1)
+                        PreviousPreset.Visible = true;
+                    if (preset.MoveNext())
+                    {
+                        pictureList.Clear();
+                        using (StringReader getGamePage = new StringReader(client.DownloadString(theLazyNetUrl + "/games/preset/" + preset.Current)))
+                            while ((itemLine = getGamePage.ReadLine()) != null)
                             {
-                                presetTitle.Text = itemLine.Replace("    <title>", "").Replace("</title>", "");
-                                presetTitle.Visible = true;
+                                if (itemLine.StartsWith("    <title>"))
+                                {
+                                    presetTitle.Text = itemLine.Replace("    <title>", "").Replace("</title>", "");
+                                    presetTitle.Visible = true;
+                                }
+                                if (itemLine.StartsWith("        <li><a href=\"/games/game/"))
+                                {
+                                    presetGame.Text = itemLine.Split('>').GetValue(2).ToString().Replace("</a", "");
+                                    presetGame.Visible = true;
+                                }
+                                if (itemLine.StartsWith("        <div class=\"infoline\">Created by <a href=\"/users/u/"))
+                                {
+                                    presetAuthor.Text = itemLine.Split('>').GetValue(2).ToString().Replace("</a", "");
+                                    presetAuthor.Visible = true;
+                                }
+                                itemLine = itemLine.Replace("                ", "");
+                                if (itemLine.StartsWith("<img src=\"/static/media/smallthumb/"))
+                                {
+                                    itemLine = itemLine.Replace("<img src=\"/static/media/smallthumb/", "");
+                                    itemLine = itemLine.Replace("\"/>", "");
+                                    pictureList.Add(itemLine);
+                                }
                             }
-                            if (itemLine.StartsWith("        <li><a href=\"/games/game/"))
-                            {
-                                presetGame.Text = itemLine.Split('>').GetValue(2).ToString().Replace("</a", "");
-                                presetGame.Visible = true;
-                            }
-                            if (itemLine.StartsWith("        <div class=\"infoline\">Created by <a href=\"/users/u/"))
-                            {
-                                presetAuthor.Text = itemLine.Split('>').GetValue(2).ToString().Replace("</a", "");
-                                presetAuthor.Visible = true;
-                            }
-                            itemLine = itemLine.Replace("                ", "");
-                            if (itemLine.StartsWith("<img src=\"/static/media/smallthumb/"))
-                            {
-                                itemLine = itemLine.Replace("<img src=\"/static/media/smallthumb/", "");
-                                itemLine = itemLine.Replace("\"/>", "");
-                                pictureList.Add(itemLine);
-                            }
-                        }
-                    picture = pictureList.GetEnumerator();
-                    if (picture.MoveNext())
-                        presetPreview.Load(theLazyNetUrl + "/static/media/smallthumb/" + picture.Current);
-                }
+                        picture = pictureList.GetEnumerator();
+                        if (picture.MoveNext())
+                            presetPreview.Load(theLazyNetUrl + "/static/media/smallthumb/" + picture.Current);
+                    }
+                });
             }
             catch (Exception E)
             {
                 MessageBox.Show(E.Message, "Unexpected Error", MessageBoxButtons.OK);
             }
-            DownloadProgress.Visible = false;
-            Incompatible.Visible = false;
-            Compatible.Visible = false;
-            DownloadProgress.Value = 0;
-            // A default Color is sent as the transparency key, which clears any key set while
-            // downloading.
-            TransparencyKey = new Color();
-            if (presetList.Count == 0)
-                InfoBox.Text = "No compatible application preset found among the " + presetPage + ". bulk of 24 presets.";
-            else
-                DownloadPreset.Visible = true;
-            // If the count did not grow since the previous page, this page added nothing new.
-            if (presetList.Count > 0 && presetList.Count == presetListCountLegacy)
-                InfoBox.Text = "No further compatible application preset found among the " + presetPage + ". bulk of 24 presets.";
-            presetListCountLegacy = presetList.Count;
-            if (pictureList.Count < 2)
+            Invoke((MethodInvoker)delegate
             {
-                NextPreview.Visible = false;
-                PreviousPreview.Visible = false;
-            }
-            else
-            {
-                NextPreview.Visible = true;
-                PreviousPreview.Visible = true;
-            }
-            TheLazyConnect.Enabled = true;
+                DownloadProgress.Visible = false;
+                Incompatible.Visible = false;
+                Compatible.Visible = false;
+                DownloadProgress.Value = 0;
+                // A default Color is sent as the transparency key, which clears any key set while
+                // downloading.
+                TransparencyKey = new Color();
+                if (presetList.Count == 0)
+                    InfoBox.Text = "No compatible application preset found among the " + presetPage + ". bulk of 24 presets.";
+                else
+                    DownloadPreset.Visible = true;
+                // If the count did not grow since the previous page, this page added nothing new.
+                if (presetList.Count > 0 && presetList.Count == presetListCountLegacy)
+                    InfoBox.Text = "No further compatible application preset found among the " + presetPage + ". bulk of 24 presets.";
+                presetListCountLegacy = presetList.Count;
+                if (pictureList.Count < 2)
+                {
+                    NextPreview.Visible = false;
+                    PreviousPreview.Visible = false;
+                }
+                else
+                {
+                    NextPreview.Visible = true;
+                    PreviousPreview.Visible = true;
+                }
+                TheLazyConnect.Enabled = true;
+            });
         }
         /// <summary>
         /// true enables Save and Reset and shows the tab pages; false disables and hides them while
@@ -698,42 +706,53 @@ namespace Mediator
         /// <summary>
         /// The three LostFocus handlers together keep the selection and the UP/DOWN buttons alive
         /// while focus moves among the list and those two buttons. Leaving all three clears them.
+        /// The check waits until the focus has settled, as Mono counts the new control focused
+        /// only after the old one lost it.
         /// </summary>
         private void DOWN_LostFocus(object sender, EventArgs e)
         {
-            if (!(UP.Focused) && !(Ordering1.Focused))
+            BeginInvoke((MethodInvoker)delegate
             {
-                foreach (ListViewItem item in Ordering1.Items)
-                    item.Selected = false;
-                UP.Enabled = false;
-                UP.Visible = false;
-                DOWN.Enabled = false;
-                DOWN.Visible = false;
-            }
+                if (!(UP.Focused) && !(Ordering1.Focused))
+                {
+                    foreach (ListViewItem item in Ordering1.Items)
+                        item.Selected = false;
+                    UP.Enabled = false;
+                    UP.Visible = false;
+                    DOWN.Enabled = false;
+                    DOWN.Visible = false;
+                }
+            });
         }
         private void Ordering1_LostFocus(object sender, EventArgs e)
         {
-            if (!(DOWN.Focused) && !(UP.Focused))
+            BeginInvoke((MethodInvoker)delegate
             {
-                foreach (ListViewItem item in Ordering1.Items)
-                    item.Selected = false;
-                UP.Enabled = false;
-                UP.Visible = false;
-                DOWN.Enabled = false;
-                DOWN.Visible = false;
-            }
+                if (!(DOWN.Focused) && !(UP.Focused))
+                {
+                    foreach (ListViewItem item in Ordering1.Items)
+                        item.Selected = false;
+                    UP.Enabled = false;
+                    UP.Visible = false;
+                    DOWN.Enabled = false;
+                    DOWN.Visible = false;
+                }
+            });
         }
         private void UP_LostFocus(object sender, EventArgs e)
         {
-            if (!(DOWN.Focused) && !(Ordering1.Focused))
+            BeginInvoke((MethodInvoker)delegate
             {
-                foreach (ListViewItem item in Ordering1.Items)
-                    item.Selected = false;
-                UP.Enabled = false;
-                UP.Visible = false;
-                DOWN.Enabled = false;
-                DOWN.Visible = false;
-            }
+                if (!(DOWN.Focused) && !(Ordering1.Focused))
+                {
+                    foreach (ListViewItem item in Ordering1.Items)
+                        item.Selected = false;
+                    UP.Enabled = false;
+                    UP.Visible = false;
+                    DOWN.Enabled = false;
+                    DOWN.Visible = false;
+                }
+            });
         }
         #endregion
     }

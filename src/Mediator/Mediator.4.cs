@@ -101,16 +101,15 @@ namespace Mediator
                         String originalName = null, presetName;
                         if (GameProfiles.SelectedItem != null) originalName = ((GameProfile)GameProfiles.SelectedItem).name;
                         presetName = BackupFolder.Text;
-                        // A null selection makes the cast yield null and the assignment throw; the
-                        // catch below turns that into the failure message.
-                        GameProfile gp = (GameProfile)GameProfiles.SelectedItem;
-                        gp.namePreset = presetName != null ? presetName : ((GameProfile)GameProfiles.SelectedItem).namePreset;
-                        int index = GameProfiles.SelectedIndex;
-                        GameProfiles.Items.Remove(GameProfiles.SelectedItem);
-                        GameProfiles.Items.Insert(index, gp);
-                        GameProfiles.SelectedIndex = index;
+                        // With no profile selected there is nothing to link.
                         if (originalName != null)
                         {
+                            GameProfile gp = (GameProfile)GameProfiles.SelectedItem;
+                            gp.namePreset = presetName != null ? presetName : ((GameProfile)GameProfiles.SelectedItem).namePreset;
+                            int index = GameProfiles.SelectedIndex;
+                            GameProfiles.Items.Remove(GameProfiles.SelectedItem);
+                            GameProfiles.Items.Insert(index, gp);
+                            GameProfiles.SelectedIndex = index;
                             // Profile.ini is rewritten in full as key:value lines, so all five
                             // keys have to be written each time.
                             using (StreamWriter sw = new StreamWriter(".\\ReShade\\PersonalFiles\\Profiles\\" + originalName + "\\Profile.ini", false, Encoding.UTF8))

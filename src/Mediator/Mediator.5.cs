@@ -20,7 +20,6 @@ namespace Mediator
         public enum controlStatus
         {
             Idle,
-            enableRadio,
             ProfileTrainingT1,
             ProfileTrainingT2,
             PresetTrainingT1,

@@ -171,6 +171,9 @@ namespace Mediator
             {
             }
             InitializeComponent();
+            // UP and DOWN lie over the InfoBox, which the designer added before them.
+            UP.BringToFront();
+            DOWN.BringToFront();
             // These hold window widths despite their names. The expanded width adds the preview
             // panel width plus a 20-pixel margin.
             minHeight = this.Width;
@@ -445,6 +448,7 @@ namespace Mediator
         {
             // Prevent invalid characters for preset file names.
             char[] invalidChars = Path.GetInvalidFileNameChars();
+            int typed = BackupFolder.Text.Length;
             foreach (char invalidChar in invalidChars)
             {
                 // Each invalid file-name character is stripped in turn. Assigning Text raises
@@ -452,6 +456,9 @@ namespace Mediator
                 // recursion stops.
                 BackupFolder.Text = BackupFolder.Text.Replace(invalidChar.ToString(), "");
             }
+            // Assigning Text puts the caret at the start; after stripping it goes back to the end.
+            if (BackupFolder.Text.Length < typed)
+                BackupFolder.SelectionStart = BackupFolder.Text.Length;
             // Highlight the add button accordingly.
             Backup.Highlight = true;
             {
@@ -684,7 +691,7 @@ namespace Mediator
             }
             else
             {
-                InfoBox.Text = "Currently you can browse " + Compatible.Text + " compatible of " + Incompatible.Text +
+                InfoBox.Text = "Currently you can browse " + Compatible.Text + " compatible of " + (int.Parse(Compatible.Text) + int.Parse(Incompatible.Text)) +
                                " crawled presets. Click to crawl for more compatible presets.";
             }
         }

@@ -28,6 +28,13 @@ namespace Mediator.Tests
                 ProgressBar bar = install.Get<ProgressBar>("UsedUnused");
                 Assert.Equal(9, bar.Maximum);
                 Assert.Equal(4, bar.Value);
+                // The bar draws its own fill: four ninths of its width.
+                using (Bitmap drawn = new Bitmap(bar.Width, bar.Height))
+                {
+                    bar.DrawToBitmap(drawn, new Rectangle(0, 0, bar.Width, bar.Height));
+                    Assert.NotEqual(bar.BackColor.ToArgb(), drawn.GetPixel(bar.Width * 4 / 9 - 2, 2).ToArgb());
+                    Assert.Equal(bar.BackColor.ToArgb(), drawn.GetPixel(bar.Width * 4 / 9 + 2, 2).ToArgb());
+                }
             }
         }
 
@@ -55,6 +62,29 @@ namespace Mediator.Tests
                 Assert.True(list.Items[3].Selected);
                 Assert.True(install.Get<Control>("UP").Visible);
                 Assert.Equal("4", install.Get<Label>("Used").Text);
+            }
+        }
+
+        [Fact]
+        public void FocusedListKeepsItsSelectionAndUpInFrontTakesTheFocusAndMovesIt()
+        {
+            using (Install install = new Install())
+            {
+                install.SkipTutorial();
+                install.Tick();
+                install.Get<TabControl>("tabControl1").SelectedIndex = 1;
+                ListView list = install.Get<ListView>("Ordering1");
+                list.Items[1].Selected = true;
+                list.Focus();
+                for (int i = 0; i < 5; i++)
+                    Application.DoEvents();
+                Control up = install.Get<Control>("UP");
+                Assert.True(list.Items[1].Selected);
+                Assert.True(up.Visible);
+                Assert.True(up.Focused);
+                Button hit = (Button)install.Window.GetChildAtPoint(new Point(up.Left + up.Width / 2, up.Top + up.Height / 2));
+                hit.PerformClick();
+                Assert.Equal("+Bloom - GemFX", Order(list)[0]);
             }
         }
 

@@ -31,8 +31,9 @@ namespace Mediator.Tests
             using (Install install = new Install(Profile))
             {
                 SelectProfile(install);
-                Control name = install.Get<Control>("BackupFolder");
-                name.Text = "Ni/ght";
+                TextBox name = install.Get<TextBox>("BackupFolder");
+                name.Text = "Ni/";
+                name.SelectedText = "ght";
                 Assert.Equal("Night", name.Text);
                 install.Click("Backup_Click");
                 install.Tick();
@@ -82,6 +83,30 @@ namespace Mediator.Tests
                 Assert.Contains("ProfilePreset:Night", install.Read("ReShade/PersonalFiles/Profiles/Racer/Profile.ini"));
                 install.Tick();
                 Assert.Equal("0.21", install.Find<TextBox>("Bloom_Threshold").Text);
+            }
+        }
+
+        [Fact]
+        public void WithNoProfileSelectedAPresetIsLoadedAndAdded()
+        {
+            using (Install install = new Install(folder =>
+            {
+                string preset = Path.Combine(folder, "ReShade", "PersonalFiles", "Presets", "Night");
+                Directory.CreateDirectory(preset);
+                foreach (string file in Directory.GetFiles(Path.Combine(folder, "ReShade"), "*.cfg"))
+                    File.Copy(file, Path.Combine(preset, Path.GetFileName(file)));
+                File.WriteAllText(Path.Combine(preset, "GemFX.cfg"), "#define Bloom_Threshold 0.21\n");
+            }))
+            {
+                install.SkipTutorial();
+                install.Get<ComboBox>("GamePresets").SelectedItem = "Night";
+                Assert.Equal("Loading application preset", install.Info);
+                install.Tick();
+                Assert.Equal("0.21", install.Find<TextBox>("Bloom_Threshold").Text);
+                install.Get<Control>("BackupFolder").Text = "Day";
+                install.Click("Backup_Click");
+                Assert.Equal("Application preset files have been created.", install.Info);
+                Assert.Equal("#define Bloom_Threshold 0.21\n", install.Read("ReShade/PersonalFiles/Presets/Day/GemFX.cfg"));
             }
         }
 

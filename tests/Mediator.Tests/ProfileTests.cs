@@ -132,7 +132,7 @@ namespace Mediator.Tests
         }
 
         [Fact]
-        public void SelectingAProfileShowsItsApiAndPresetAndUpdateReinstalls()
+        public void SelectingAProfileShowsItsApiAndPresetAndUpdateReinstallsWithTheChosenApi()
         {
             using (Install install = new Install(folder =>
             {
@@ -148,9 +148,12 @@ namespace Mediator.Tests
                 Assert.Equal("Add", install.Get<Control>("GameAdd").Text);
                 Assert.False(File.Exists(Path.Combine(install.Folder, "Games", "Racer", "d3d8.dll")));
                 Select(install, 0);
+                MetroRadioButton d3d9 = install.Get<MetroRadioButton>("d3d9");
+                Assert.True(d3d9.Enabled);
+                d3d9.PerformClick();
                 install.Click("GameAdd_Click");
-                Assert.Equal(install.Read("ReShade32.dll"), install.Read("Games/Racer/d3d8.dll"));
-                Assert.Contains("ProfileModule:d3d8.dll", install.Read("ReShade/PersonalFiles/Profiles/Racer/Profile.ini"));
+                Assert.Equal(install.Read("ReShade32.dll"), install.Read("Games/Racer/d3d9.dll"));
+                Assert.Contains("ProfileModule:d3d9.dll", install.Read("ReShade/PersonalFiles/Profiles/Racer/Profile.ini"));
             }
         }
 

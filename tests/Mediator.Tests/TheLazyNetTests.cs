@@ -35,6 +35,12 @@ namespace Mediator.Tests
             Install install = new Install();
             install.SkipTutorial();
             install.Tick();
+            Crawl(install);
+            return install;
+        }
+
+        private static void Crawl(Install install)
+        {
             install.Click("TheLazyConnect_Click");
             Control connect = install.Get<Control>("TheLazyConnect");
             for (int i = 0; i < 300 && !connect.Enabled; i++)
@@ -42,7 +48,6 @@ namespace Mediator.Tests
                 Application.DoEvents();
                 Thread.Sleep(20);
             }
-            return install;
         }
 
         private static string Shown(Install install)
@@ -58,11 +63,15 @@ namespace Mediator.Tests
                 Assert.Equal("4", install.Get<Control>("Compatible").Text);
                 Assert.Equal("1", install.Get<Control>("Incompatible").Text);
                 Assert.Equal("Crisp Morning | Racer | anna | 1001-1.png", Shown(install));
-                Assert.True(install.Get<Control>("DownloadPreset").Visible);
-                install.Click("TheLazyConnect_Click");
-                Control connect = install.Get<Control>("TheLazyConnect");
-                for (int i = 0; i < 300 && !connect.Enabled; i++)
-                    Thread.Sleep(20);
+                // Shown from the UI thread, so that their windows are painted and take clicks.
+                foreach (string name in new[] { "presetTitle", "NextPreset", "PreviousPreset", "DownloadPreset" })
+                {
+                    Control shown = install.Get<Control>(name);
+                    Assert.True(shown.Visible && shown.IsHandleCreated && !shown.InvokeRequired, name);
+                }
+                Install.Raise(install.Get<Control>("TheLazyConnect"), "OnMouseHover", EventArgs.Empty);
+                Assert.StartsWith("Currently you can browse 4 compatible of 5 crawled presets.", install.Info);
+                Crawl(install);
                 Assert.Equal("No further compatible application preset found among the 2. bulk of 24 presets.", install.Info);
             }
         }
