@@ -231,10 +231,10 @@ namespace Mediator
                     GameProfiles.Items.RemoveAt(GameProfiles.SelectedIndex);
                     if (GameProfiles.Items.Count > 0) { GameProfiles.SelectedIndex = 0; GameProfiles_SelectionChangeCommitted(sender, e); }
                     else { GameProfiles.Text = ""; }
-                    GameRemove.Highlight = false; GameAdd.Highlight = false; GameProfiles.Enabled = true; LocalPresets.Enabled = true; LazyPresets.Enabled = true;
-                    if (GameProfiles.Items.Count == 0) { GameProfiles.Enabled = false; GameAdd.Highlight = true; }
                 }
-                catch { }
+                catch (Exception exc) { InfoBox.Text = @"Application profile deletion failed due to the following error: " + exc.Message; }
+                GameRemove.Highlight = false; GameAdd.Highlight = false; GameProfiles.Enabled = true; LocalPresets.Enabled = true; LazyPresets.Enabled = true;
+                if (GameProfiles.Items.Count == 0) { GameProfiles.Enabled = false; GameAdd.Highlight = true; }
                 tickerStatus = "";
                 GameRemove.Text = "Delete"; GameAdd.Text = "Add";
             }
@@ -321,7 +321,7 @@ namespace Mediator
                     }
                     tickerStatus = "UpdatedGame"; InfoBox.Text = @"Created application profile """ + profileName + @""" successfully in "".\ReShade\PersonalFiles\Profiles\" + profileName + @"\""";
                 }
-                catch (IOException exc)
+                catch (Exception exc) when (exc is IOException || exc is UnauthorizedAccessException)
                 {
                     InfoBox.Text = @"Application profile creation failed due to the following error: " + exc.Message;
                 }

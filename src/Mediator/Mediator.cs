@@ -240,7 +240,7 @@ namespace Mediator
             // Any .exe in the working folder other than Mediator.exe and TransMod.exe means the
             // tool sits beside a game. In that case the profile and renderer controls are hidden,
             // the state becomes Idle, and the scan stops at the first match.
-            IEnumerator file = Directory.EnumerateFiles(@".\").GetEnumerator();
+            using (IEnumerator<string> file = Directory.EnumerateFiles(@".\").GetEnumerator())
             while (file.MoveNext())
             {
                 if (file.Current.ToString().EndsWith(".exe") &&

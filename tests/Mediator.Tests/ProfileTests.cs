@@ -138,22 +138,31 @@ namespace Mediator.Tests
             {
                 Profile(folder, "Racer", "d3d8.dll", "ReShade32.dll", "Night");
                 Directory.CreateDirectory(Path.Combine(folder, "ReShade", "PersonalFiles", "Presets", "Night"));
+                // A game in a folder that no one may write to, as a protected one.
+                Directory.CreateDirectory(Path.Combine(folder, "ReShade", "PersonalFiles", "Profiles", "Locked"));
+                File.WriteAllText(Path.Combine(folder, "ReShade", "PersonalFiles", "Profiles", "Locked", "Profile.ini"), "ProfileName:Locked\nProfileModule:d3d9.dll\nProfilePath:/sys/kernel/Locked.exe\nProfileDll:ReShade32.dll\nProfilePreset:Locked\n");
             }))
             {
-                Select(install, 0);
+                ComboBox profiles = install.Get<ComboBox>("GameProfiles");
+                Select(install, profiles.FindStringExact("Racer"));
                 Assert.True(install.Get<MetroRadioButton>("d3d8").Checked);
                 Assert.Equal("Night", install.Get<ComboBox>("GamePresets").SelectedItem);
                 Assert.Equal("Update", install.Get<Control>("GameAdd").Text);
                 install.Click("GameRemove_Click");
                 Assert.Equal("Add", install.Get<Control>("GameAdd").Text);
                 Assert.False(File.Exists(Path.Combine(install.Folder, "Games", "Racer", "d3d8.dll")));
-                Select(install, 0);
+                Select(install, profiles.FindStringExact("Racer"));
                 MetroRadioButton d3d9 = install.Get<MetroRadioButton>("d3d9");
                 Assert.True(d3d9.Enabled);
                 d3d9.PerformClick();
                 install.Click("GameAdd_Click");
                 Assert.Equal(install.Read("ReShade32.dll"), install.Read("Games/Racer/d3d9.dll"));
                 Assert.Contains("ProfileModule:d3d9.dll", install.Read("ReShade/PersonalFiles/Profiles/Racer/Profile.ini"));
+                Select(install, profiles.FindStringExact("Locked"));
+                install.Click("GameAdd_Click");
+                Assert.StartsWith("Application profile creation failed due to the following error: ", install.Info);
+                Assert.Equal("Add", install.Get<Control>("GameAdd").Text);
+                Assert.True(profiles.Enabled);
             }
         }
 
@@ -168,9 +177,11 @@ namespace Mediator.Tests
                     Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(game, file)));
                     File.WriteAllText(Path.Combine(game, file), "installed");
                 }
+                Profile(folder, "Gone", "d3d9.dll", "ReShade32.dll", "Gone");
             }))
             {
-                Select(install, 0);
+                ComboBox profiles = install.Get<ComboBox>("GameProfiles");
+                Select(install, profiles.FindStringExact("Racer"));
                 install.Click("GameRemove_Click");
                 install.Click("GameRemove_Click");
                 Assert.Equal("Confirm", install.Get<Control>("GameRemove").Text);
@@ -181,7 +192,13 @@ namespace Mediator.Tests
                 install.Click("GameRemove_Click");
                 Assert.Equal(new[] { "Racer.exe" }, Directory.GetFileSystemEntries(Path.Combine(install.Folder, "Games", "Racer")).Select(Path.GetFileName));
                 Assert.False(Directory.Exists(Path.Combine(install.Folder, "ReShade", "PersonalFiles", "Profiles", "Racer")));
-                Assert.Empty(install.Get<ComboBox>("GameProfiles").Items);
+                Assert.Equal(new[] { "Gone" }, profiles.Items.Cast<object>().Select(p => p.ToString()));
+                Directory.Delete(Path.Combine(install.Folder, "ReShade", "PersonalFiles", "Profiles", "Gone"), true);
+                install.Click("GameRemove_Click");
+                install.Click("GameRemove_Click");
+                Assert.StartsWith("Application profile deletion failed due to the following error: ", install.Info);
+                Assert.True(profiles.Enabled);
+                Assert.True(install.Get<Control>("LocalPresets").Enabled);
             }
         }
 
