@@ -70,9 +70,8 @@ namespace Mediator
                 picture = pictureList.GetEnumerator();
                 if (picture.MoveNext() == true) { presetPreview.Load(theLazyNetUrl + "/static/media/smallthumb/" + picture.Current); }
                 // With fewer than two thumbnails there is nothing to page through, so the preview
-                // buttons are hidden and the image is replaced by a bundled resource, even when
-                // one thumbnail was just loaded.
-                if (pictureList.Count < 2) { presetPreview.Image = Properties.Resources.PCMRgimpFullXX; NextPreview.Visible = false; PreviousPreview.Visible = false; }
+                // buttons are hidden; with none, the image is replaced by a bundled resource.
+                if (pictureList.Count < 2) { if (pictureList.Count == 0) presetPreview.Image = Properties.Resources.PCMRgimpFullXX; NextPreview.Visible = false; PreviousPreview.Visible = false; }
                 else { NextPreview.Visible = true; PreviousPreview.Visible = true; }
                 // cache now holds the newly shown preset, which the code after the if/else uses to
                 // re-position the enumerator in the restored order.
@@ -103,8 +102,7 @@ namespace Mediator
                     }
                     picture = pictureList.GetEnumerator();
                     if (picture.MoveNext() == true) { presetPreview.Load(theLazyNetUrl + "/static/media/smallthumb/" + picture.Current); }
-                    // Unlike the other branch, this one keeps the single loaded thumbnail instead
-                    // of replacing it with the bundled image.
+                    // This branch keeps the image shown before when the preset has no thumbnail.
                     if (pictureList.Count < 2) { NextPreview.Visible = false; PreviousPreview.Visible = false; }
                     else { NextPreview.Visible = true; PreviousPreview.Visible = true; }
                     cache = preset.Current;
@@ -150,7 +148,7 @@ namespace Mediator
             }
             picture = pictureList.GetEnumerator();
             if (picture.MoveNext() == true) { presetPreview.Load(theLazyNetUrl + "/static/media/smallthumb/" + picture.Current); }
-            if (pictureList.Count < 2) { presetPreview.Image = Properties.Resources.PCMRgimpFullXX; NextPreview.Visible = false; PreviousPreview.Visible = false; }
+            if (pictureList.Count < 2) { if (pictureList.Count == 0) presetPreview.Image = Properties.Resources.PCMRgimpFullXX; NextPreview.Visible = false; PreviousPreview.Visible = false; }
             else { NextPreview.Visible = true; PreviousPreview.Visible = true; }
         }
 

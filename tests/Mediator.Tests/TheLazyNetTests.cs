@@ -96,6 +96,7 @@ namespace Mediator.Tests
                 Assert.Equal("Warm Dusk | Valley | emil | 1005-1.png", Shown(install));
                 install.Click("NextPreset_Click");
                 Assert.StartsWith("Crisp Morning", Shown(install));
+                Assert.Equal(120, install.Get<PictureBox>("presetPreview").Image.Width);
                 Assert.False(install.Get<Control>("NextPreview").Visible);
             }
         }
