@@ -154,15 +154,14 @@ namespace Mediator
                     presetFolderLocationValue = folder;
                 }
                 // Reloads and saves the path even when the dialog is cancelled, which writes back
-                // the unchanged path. Errors are swallowed, so a write failure leaves Global.ini
-                // as it was with no message.
+                // the unchanged path. A write failure leaves Global.ini as it was and is shown.
                 LoadGamePresets();
                 using (StreamWriter sw = new StreamWriter(".\\ReShade\\PersonalFiles\\Global.ini", false, Encoding.ASCII))
                 {
                     sw.WriteLine("PresetPath:" + presetFolderLocationValue);
                 }
             }
-            catch { }
+            catch (Exception E) { InfoBox.Text = "Saving the preset folder failed due to the following error: " + E.Message; }
         }
         
         private void NextPreview_Click(object sender, EventArgs e)
