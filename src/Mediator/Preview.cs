@@ -105,10 +105,9 @@ namespace Mediator
             elhost2.BringToFront();
             elhost2.Visible = true;
 
-            // Shrinking the panel by one pixel raises SizeChanged, so
             // previewPanel_ClientSizeChanged refits the new screenshot host to the image ratio
             // instead of leaving it at the full panel size.
-            previewPanel.Size = new Size(previewPanel.Size.Width - 1, previewPanel.Size.Height - 1);
+            previewPanel_ClientSizeChanged(this, EventArgs.Empty);
         }
 
         //LUT Color Calculation
@@ -225,8 +224,8 @@ namespace Mediator
             this.StyleManager = this.previewStyleManager;
 
             // Drives both the lookup countdown and the restoring of visibility after a resize; it
-            // is never stopped.
-            Timer t1 = new Timer();
+            // belongs to components, so it stops when the form is disposed.
+            Timer t1 = new Timer(components);
             t1.Interval = 1;
             t1.Tick += t1_Tick;
             t1.Start();
@@ -281,6 +280,9 @@ namespace Mediator
             // The host is taken out before Close because closing a form opened with Show disposes
             // it and every control still inside it.
             fullScreenForm.Controls.Remove(elhost1);
+            elhost1.Dock = System.Windows.Forms.DockStyle.None;
+            elhost1.Location = previewPanel.Location;
+            previewPanel_ClientSizeChanged(sender, e);
             Controls.Add(elhost1);
             fullScreenForm.Close();
             fullScreen = false;
