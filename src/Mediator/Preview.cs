@@ -32,8 +32,8 @@ namespace Mediator
         /// Path of the screenshot, kept so ReloadPreview can build a new screenshot control from
         /// the same file.
         /// </summary>
-        private string wpfct1Source = "";
-        private PreviewControl wpfct1, wpfct2;
+        private string screenshotSource = "";
+        private PreviewControl screenshotControl, lutControl;
         /// <summary>
         /// Image height divided by width, set only when the source file exists; it stays 0
         /// otherwise.
@@ -51,15 +51,15 @@ namespace Mediator
         /// </summary>
         private bool fullScreen;
 
-        private System.Windows.Forms.Integration.ElementHost elhost1 = new System.Windows.Forms.Integration.ElementHost();
-        private System.Windows.Forms.Integration.ElementHost elhost2 = new System.Windows.Forms.Integration.ElementHost();
+        private System.Windows.Forms.Integration.ElementHost screenshotHost = new System.Windows.Forms.Integration.ElementHost();
+        private System.Windows.Forms.Integration.ElementHost lutHost = new System.Windows.Forms.Integration.ElementHost();
 
         private System.ComponentModel.IContainer components;
         private MetroFramework.Components.MetroStyleManager previewStyleManager;
         private MetroFramework.Controls.MetroPanel previewPanel;
         private MetroFramework.Controls.MetroPanel LUT;
         private MetroFramework.Components.MetroToolTip previewToolTip;
-        private MetroFramework.Controls.MetroLabel LUTPanel;
+        private MetroFramework.Controls.MetroLabel LUTHelp;
 
         /// <summary>
         /// Adding the composited extended style makes Windows double-buffer the form together with
@@ -81,29 +81,29 @@ namespace Mediator
         /// </summary>
         public void ReloadPreview()
         {
-            Controls.Remove(elhost1); 
-            elhost1.Dispose();
-            elhost1 = new System.Windows.Forms.Integration.ElementHost();
-            elhost1.Size = previewPanel.Size;
-            elhost1.Location = previewPanel.Location;
-            wpfct1 = new PreviewControl(wpfct1Source, 0);
-            elhost1.Child = wpfct1;
-            elhost1.BackColor = System.Drawing.Color.Transparent;
-            Controls.Add(elhost1);
-            elhost1.BringToFront();
-            elhost1.Visible = true;
+            Controls.Remove(screenshotHost); 
+            screenshotHost.Dispose();
+            screenshotHost = new System.Windows.Forms.Integration.ElementHost();
+            screenshotHost.Size = previewPanel.Size;
+            screenshotHost.Location = previewPanel.Location;
+            screenshotControl = new PreviewControl(screenshotSource, 0);
+            screenshotHost.Child = screenshotControl;
+            screenshotHost.BackColor = System.Drawing.Color.Transparent;
+            Controls.Add(screenshotHost);
+            screenshotHost.BringToFront();
+            screenshotHost.Visible = true;
 
-            Controls.Remove(elhost2); 
-            elhost2.Dispose();
-            elhost2 = new System.Windows.Forms.Integration.ElementHost();
-            elhost2.Size = LUT.Size;
-            elhost2.Location = LUT.Location;
-            wpfct2 = new PreviewControl(".\\ReShade\\CustomFX\\Textures\\ColorLUTOrig.png", 1);
-            elhost2.Child = wpfct2;
-            elhost2.BackColor = System.Drawing.Color.Transparent;
-            Controls.Add(elhost2);
-            elhost2.BringToFront();
-            elhost2.Visible = true;
+            Controls.Remove(lutHost); 
+            lutHost.Dispose();
+            lutHost = new System.Windows.Forms.Integration.ElementHost();
+            lutHost.Size = LUT.Size;
+            lutHost.Location = LUT.Location;
+            lutControl = new PreviewControl(".\\ReShade\\CustomFX\\Textures\\ColorLUTOrig.png", 1);
+            lutHost.Child = lutControl;
+            lutHost.BackColor = System.Drawing.Color.Transparent;
+            Controls.Add(lutHost);
+            lutHost.BringToFront();
+            lutHost.Visible = true;
 
             // previewPanel_ClientSizeChanged refits the new screenshot host to the image ratio
             // instead of leaving it at the full panel size.
@@ -134,11 +134,11 @@ namespace Mediator
             unsafe
             {
                 byte* p = (byte*)(void*)Scan0;
-                for (int yx = 0; yx < height; yx++)    // rows
+                for (int y = 0; y < height; y++)    // rows
                 {
-                    for (int xx = 0; xx < width; xx++)     // columns
+                    for (int x = 0; x < width; x++)     // columns
                     {
-                        int idx = (yx * stride) + xx * bytesPerPixel;
+                        int idx = (y * stride) + x * bytesPerPixel;
                         // These formats store each pixel in memory as blue, green, red (then
                         // alpha), so red sits at offset 2.
                         r = p[idx + 2];
@@ -164,11 +164,11 @@ namespace Mediator
             // Only colored pixels are averaged: in a 10 by 10 image with 40 gray pixels, amount is
             // 60 and each channel sum is divided by 60.
             long amount = width * height - icount;
-            int rSum = (int)(sum[2] / amount);
-            int gSum = (int)(sum[1] / amount);
-            int bSum = (int)(sum[0] / amount);
+            int rAverage = (int)(sum[2] / amount);
+            int gAverage = (int)(sum[1] / amount);
+            int bAverage = (int)(sum[0] / amount);
 
-            return Color.FromArgb(rSum, gSum, bSum);
+            return Color.FromArgb(rAverage, gAverage, bAverage);
         }       
 
 
@@ -180,26 +180,26 @@ namespace Mediator
             previewToolTip.ShowAlways = true;
             // The tooltip on the [?] label explains the capture: hold L so the lookup strip is
             // visible when the screenshot key is pressed.
-            previewToolTip.SetToolTip(LUTPanel, " - Press L + <ReShade Screenshot Key> to generate LUT - ");
+            previewToolTip.SetToolTip(LUTHelp, " - Press L + <ReShade Screenshot Key> to generate LUT - ");
 
-            elhost1.Size = previewPanel.Size;
-            elhost1.Location = previewPanel.Location;
-            wpfct1 = new PreviewControl(source, 0);
-            wpfct1Source = source;
-            elhost1.Child = wpfct1;
-            elhost1.BackColor = System.Drawing.Color.Transparent;
-            Controls.Add(elhost1);
-            elhost1.BringToFront();
-            elhost1.Visible = true;
+            screenshotHost.Size = previewPanel.Size;
+            screenshotHost.Location = previewPanel.Location;
+            screenshotControl = new PreviewControl(source, 0);
+            screenshotSource = source;
+            screenshotHost.Child = screenshotControl;
+            screenshotHost.BackColor = System.Drawing.Color.Transparent;
+            Controls.Add(screenshotHost);
+            screenshotHost.BringToFront();
+            screenshotHost.Visible = true;
 
-            elhost2.Size = LUT.Size;
-            elhost2.Location = LUT.Location;
-            wpfct2 = new PreviewControl(".\\ReShade\\CustomFX\\Textures\\ColorLUTOrig.png", 1);
-            elhost2.Child = wpfct2;
-            elhost2.BackColor = System.Drawing.Color.Transparent;
-            Controls.Add(elhost2);
-            elhost2.BringToFront();
-            elhost2.Visible = true;
+            lutHost.Size = LUT.Size;
+            lutHost.Location = LUT.Location;
+            lutControl = new PreviewControl(".\\ReShade\\CustomFX\\Textures\\ColorLUTOrig.png", 1);
+            lutHost.Child = lutControl;
+            lutHost.BackColor = System.Drawing.Color.Transparent;
+            Controls.Add(lutHost);
+            lutHost.BringToFront();
+            lutHost.Visible = true;
 
             // When the file exists it is loaded once only to measure it: for a 1920x1080 image the
             // form becomes 960x590 and ratio is 0.5625.
@@ -210,7 +210,7 @@ namespace Mediator
                 previewPanel.BackgroundImage = new Bitmap(source);
                 previewPanel.BackgroundImageLayout = ImageLayout.Zoom;
                 this.Size = new Size((previewPanel.BackgroundImage.Size.Width / 2), (previewPanel.BackgroundImage.Size.Height / 2) + 50);
-                ratio = (float)previewPanel.BackgroundImage.Height / (float)previewPanel.BackgroundImage.Width;
+                ratio = (float)previewPanel.BackgroundImage.Height / previewPanel.BackgroundImage.Width;
                 // Disposing the bitmap releases the file that GDI+ keeps locked while a Bitmap
                 // built from it is alive.
                 previewPanel.BackgroundImage.Dispose();
@@ -229,8 +229,6 @@ namespace Mediator
             t1.Interval = 1;
             t1.Tick += t1_Tick;
             t1.Start();
-
-            return;
         }
 
         /// <summary>
@@ -246,11 +244,11 @@ namespace Mediator
             }
             else
             {
-                elhost1.Visible = true;
-                elhost2.Visible = false;
-                wpfct1.updateVisibility();
+                screenshotHost.Visible = true;
+                lutHost.Visible = false;
+                screenshotControl.updateVisibility();
             }
-            wpfct2.updateVisibility();
+            lutControl.updateVisibility();
         }
 
         /// <summary>
@@ -279,11 +277,11 @@ namespace Mediator
         {
             // The host is taken out before Close because closing a form opened with Show disposes
             // it and every control still inside it.
-            fullScreenForm.Controls.Remove(elhost1);
-            elhost1.Dock = System.Windows.Forms.DockStyle.None;
-            elhost1.Location = previewPanel.Location;
+            fullScreenForm.Controls.Remove(screenshotHost);
+            screenshotHost.Dock = System.Windows.Forms.DockStyle.None;
+            screenshotHost.Location = previewPanel.Location;
             previewPanel_ClientSizeChanged(sender, e);
-            Controls.Add(elhost1);
+            Controls.Add(screenshotHost);
             fullScreenForm.Close();
             fullScreen = false;
             Show();
@@ -297,21 +295,20 @@ namespace Mediator
                 // Keys.L matches only a bare L, since modifier flags are ORed into keyData;
                 // returning false leaves the key unhandled so normal processing goes on.
                 countDown = 50;
-                wpfct1.startCountDown();
-                elhost1.Visible = false;
-                elhost2.Visible = true;
+                screenshotControl.startCountDown();
+                screenshotHost.Visible = false;
+                lutHost.Visible = true;
                 return false;
             }
 
             //Full-Screen Preview
-            if (keyData == (Keys.LButton | Keys.MButton | Keys.Back | Keys.Alt) && fullScreen == false)
+            if (keyData == (Keys.Enter | Keys.Alt) && fullScreen == false)
             {
-                // LButton, MButton and Back are 1, 4 and 8, which OR to 13, the value of
-                // Keys.Enter, so this branch is Alt+Enter; fresh hosts are built first, then the
-                // screenshot host is moved into the full-screen form.
+                // Fresh hosts are built first, then the screenshot host is moved into the
+                // full-screen form.
                 ReloadPreview();
-                Controls.Remove(elhost1);
-                ShowFullScreen(elhost1);
+                Controls.Remove(screenshotHost);
+                ShowFullScreen(screenshotHost);
                 this.Hide();
             }
 
@@ -326,16 +323,16 @@ namespace Mediator
         /// </summary>
         private void previewPanel_ClientSizeChanged(object sender, EventArgs e)
         {
-            elhost1.Visible = false;
+            screenshotHost.Visible = false;
             if (previewPanel.Height > (int)((previewPanel.Width) * ratio))
             {
-                elhost1.Width = previewPanel.Width;
-                elhost1.Height = (int)((previewPanel.Width) * ratio);
+                screenshotHost.Width = previewPanel.Width;
+                screenshotHost.Height = (int)((previewPanel.Width) * ratio);
             }
             else
             {
-                elhost1.Height = previewPanel.Height;
-                elhost1.Width = (int)((previewPanel.Height) / ratio);
+                screenshotHost.Height = previewPanel.Height;
+                screenshotHost.Width = (int)((previewPanel.Height) / ratio);
             }
         }
 
@@ -359,7 +356,7 @@ namespace Mediator
             this.previewPanel = new MetroFramework.Controls.MetroPanel();
             this.LUT = new MetroFramework.Controls.MetroPanel();
             this.previewToolTip = new MetroFramework.Components.MetroToolTip();
-            this.LUTPanel = new MetroFramework.Controls.MetroLabel();
+            this.LUTHelp = new MetroFramework.Controls.MetroLabel();
             ((System.ComponentModel.ISupportInitialize)(this.previewStyleManager)).BeginInit();
             this.SuspendLayout();
             // 
@@ -405,16 +402,16 @@ namespace Mediator
             this.previewToolTip.StyleManager = null;
             this.previewToolTip.Theme = MetroFramework.MetroThemeStyle.Light;
             // 
-            // LUTPanel
+            // LUTHelp
             // 
-            this.LUTPanel.FontSize = MetroFramework.MetroLabelSize.Tall;
-            this.LUTPanel.FontWeight = MetroFramework.MetroLabelWeight.Bold;
-            this.LUTPanel.Location = new System.Drawing.Point(450, 24);
-            this.LUTPanel.Name = "LUTPanel";
-            this.LUTPanel.Size = new System.Drawing.Size(40, 33);
-            this.LUTPanel.TabIndex = 2;
-            this.LUTPanel.Text = "[?]";
-            this.LUTPanel.UseStyleColors = true;
+            this.LUTHelp.FontSize = MetroFramework.MetroLabelSize.Tall;
+            this.LUTHelp.FontWeight = MetroFramework.MetroLabelWeight.Bold;
+            this.LUTHelp.Location = new System.Drawing.Point(450, 24);
+            this.LUTHelp.Name = "LUTHelp";
+            this.LUTHelp.Size = new System.Drawing.Size(40, 33);
+            this.LUTHelp.TabIndex = 2;
+            this.LUTHelp.Text = "[?]";
+            this.LUTHelp.UseStyleColors = true;
             // 
             // Preview
             // 
@@ -423,7 +420,7 @@ namespace Mediator
             this.ClientSize = new System.Drawing.Size(784, 413);
             this.Controls.Add(this.LUT);
             this.Controls.Add(this.previewPanel);
-            this.Controls.Add(this.LUTPanel);
+            this.Controls.Add(this.LUTHelp);
             this.Margin = new System.Windows.Forms.Padding(2);
             this.Name = "Preview";
             this.Padding = new System.Windows.Forms.Padding(15, 60, 15, 16);

@@ -19,21 +19,21 @@ namespace Mediator
         private int countDown;
         private Timer t1 = new Timer();
 
-        private System.Windows.Controls.Image i = new System.Windows.Controls.Image();
+        private System.Windows.Controls.Image image = new System.Windows.Controls.Image();
 
         public void startCountDown()
         {
-            i.Visibility = Visibility.Hidden;
+            image.Visibility = Visibility.Hidden;
         }
 
         public void updateVisibility()
         {
             // Leaves the image Visible whatever its state was before, which undoes startCountDown.
-            i.Visibility = Visibility.Hidden;
-            i.Visibility = Visibility.Visible;
+            image.Visibility = Visibility.Hidden;
+            image.Visibility = Visibility.Visible;
         }
 
-        public PreviewControl(string source, int UriK)
+        public PreviewControl(string source, int uriKind)
         {
             InitializeComponent();
 
@@ -42,14 +42,14 @@ namespace Mediator
             {
                 BitmapImage bi = new BitmapImage();
                 bi.BeginInit();
-                bi.UriSource = new Uri(source, (UriK == 0 ? UriKind.Absolute : UriKind.Relative));
+                bi.UriSource = new Uri(source, (uriKind == 0 ? UriKind.Absolute : UriKind.Relative));
                 // OnLoad reads the whole file when EndInit runs, so the file is not held open and
                 // later changes to it show only in a new instance.
                 bi.CacheOption = BitmapCacheOption.OnLoad;
                 bi.EndInit();
-                i.Source = bi;
-                i.Stretch = Stretch.Uniform;
-                sp.Children.Add(i);
+                image.Source = bi;
+                image.Stretch = Stretch.Uniform;
+                sp.Children.Add(image);
             }
             catch { }
         }
