@@ -96,28 +96,28 @@ namespace Mediator
             {
                 string presetTitle = GamePresets.SelectedItem.ToString();
                 string loc = presetFolderLocationValue != "" ? presetFolderLocationValue + "\\" : ".\\ReShade\\PersonalFiles\\Presets\\";
-                using (StreamReader Ini = new StreamReader(loc + presetTitle + "\\Pipeline.cfg"))
+                using (StreamReader reader = new StreamReader(loc + presetTitle + "\\Pipeline.cfg"))
                 {
-                    using (var newItem = new StringWriter()) {
-                        while (!(Ini.EndOfStream))
-                            newItem.WriteLine(Ini.ReadLine());
+                    using (var content = new StringWriter()) {
+                        while (!(reader.EndOfStream))
+                            content.WriteLine(reader.ReadLine());
                         // Reading the live file first means a missing .\ReShade\Pipeline.cfg
                         // throws, and the error shows in InfoBox.
-                        if (File.ReadAllText(".\\ReShade\\Pipeline.cfg", Encoding.ASCII).CompareTo(newItem.ToString()) != 0)
-                            File.WriteAllText(".\\ReShade\\Pipeline.cfg", newItem.ToString(), Encoding.ASCII);
+                        if (File.ReadAllText(".\\ReShade\\Pipeline.cfg", Encoding.ASCII).CompareTo(content.ToString()) != 0)
+                            File.WriteAllText(".\\ReShade\\Pipeline.cfg", content.ToString(), Encoding.ASCII);
                     }
                 }
-                foreach (FM_Suite Storage in fm_Suites)
+                foreach (FM_Suite fm_Suite in fm_Suites)
                 {
-                    using (StreamReader Ini = new StreamReader(loc + presetTitle + "\\" + Storage.fm_Suite.Name + ".cfg"))
-                    while (!(Ini.EndOfStream))
+                    using (StreamReader reader = new StreamReader(loc + presetTitle + "\\" + fm_Suite.fm_Suite.Name + ".cfg"))
+                    while (!(reader.EndOfStream))
                     {
-                        using (var newItem = new StringWriter())
+                        using (var content = new StringWriter())
                         {
-                            while (!(Ini.EndOfStream))
-                                newItem.WriteLine(Ini.ReadLine());
-                            if (File.ReadAllText(".\\ReShade\\" + Storage.fm_Suite.Name + ".cfg", Encoding.ASCII).CompareTo(newItem.ToString()) != 0)
-                                File.WriteAllText(".\\ReShade\\" + Storage.fm_Suite.Name + ".cfg", newItem.ToString(), Encoding.ASCII);
+                            while (!(reader.EndOfStream))
+                                content.WriteLine(reader.ReadLine());
+                            if (File.ReadAllText(".\\ReShade\\" + fm_Suite.fm_Suite.Name + ".cfg", Encoding.ASCII).CompareTo(content.ToString()) != 0)
+                                File.WriteAllText(".\\ReShade\\" + fm_Suite.fm_Suite.Name + ".cfg", content.ToString(), Encoding.ASCII);
                         }
                     }
                 }
@@ -137,7 +137,7 @@ namespace Mediator
                 if (modName != null)
                 {
                     var newProfile = (GameProfile)GameProfiles.SelectedItem;
-                    newProfile.namePreset = presetTitle ?? ((GameProfile)GameProfiles.SelectedItem).namePreset;
+                    newProfile.namePreset = presetTitle ?? newProfile.namePreset;
                     var index = GameProfiles.SelectedIndex;
                     // The item is removed and re-inserted so the combo box redraws its text for the
                     // changed object.
@@ -296,23 +296,23 @@ namespace Mediator
                         tickerStatus = "";
                         try
                         {
-                            foreach (FM_Suite ReShadeItems in fm_Suites)
-                                if (ReShadeItems.fm_Suite.Name.CompareTo("Common") != 0)
-                                    using (var NewItem = new StringWriter())
+                            foreach (FM_Suite fm_Suite in fm_Suites)
+                                if (fm_Suite.fm_Suite.Name.CompareTo("Common") != 0)
+                                    using (var undef = new StringWriter())
                                     {
-                                        using (StreamReader Ini = new StreamReader(".\\ReShade\\" + ReShadeItems.fm_Suite.Name + ".cfg"))
-                                            while (!(Ini.EndOfStream))
+                                        using (StreamReader reader = new StreamReader(".\\ReShade\\" + fm_Suite.fm_Suite.Name + ".cfg"))
+                                            while (!(reader.EndOfStream))
                                             {
-                                                string readText = Ini.ReadLine();
+                                                string readText = reader.ReadLine();
                                                 if (readText.StartsWith("#define "))
-                                                    NewItem.WriteLine("#undef " + readText.Split(' ').GetValue(1).ToString());
+                                                    undef.WriteLine("#undef " + readText.Split(' ')[1]);
                                             }
                                         // The .undef file must already exist, because ReadAllText
                                         // throws otherwise and the catch below stops the whole
                                         // loop. It is rewritten only when its content changed,
                                         // which avoids touching file times needlessly.
-                                        if (File.ReadAllText(".\\ReShade\\" + ReShadeItems.fm_Suite.Name + ".undef").CompareTo(NewItem.ToString()) != 0)
-                                            File.WriteAllText(".\\ReShade\\" + ReShadeItems.fm_Suite.Name + ".undef", NewItem.ToString(), Encoding.ASCII);
+                                        if (File.ReadAllText(".\\ReShade\\" + fm_Suite.fm_Suite.Name + ".undef").CompareTo(undef.ToString()) != 0)
+                                            File.WriteAllText(".\\ReShade\\" + fm_Suite.fm_Suite.Name + ".undef", undef.ToString(), Encoding.ASCII);
                                     }
                         }
                         catch (Exception E)
@@ -326,7 +326,7 @@ namespace Mediator
                             if (GamePresets.SelectedItem != null)
                                 presetName = GamePresets.SelectedItem.ToString();
                             var newProfile = (GameProfile)GameProfiles.SelectedItem;
-                            newProfile.namePreset = presetName ?? ((GameProfile)GameProfiles.SelectedItem).namePreset;
+                            newProfile.namePreset = presetName ?? newProfile.namePreset;
                             var index = GameProfiles.SelectedIndex;
                             GameProfiles.Items.Remove(GameProfiles.SelectedItem);
                             GameProfiles.Items.Insert(index, newProfile);
@@ -430,7 +430,7 @@ namespace Mediator
                     while (!Decompressor.EndOfStream)
                         if (decompressorLine.StartsWith("TheLazyFrameworkSuiteName:"))
                         {
-                            var suiteFileName = ".\\ReShade\\" + decompressorLine.Split(':').GetValue(1).ToString() + ".cfg";
+                            var suiteFileName = ".\\ReShade\\" + decompressorLine.Split(':')[1] + ".cfg";
                             using (StringWriter Serializer = new StringWriter())
                             {
                                 while (!Decompressor.EndOfStream)
@@ -505,7 +505,7 @@ namespace Mediator
                             // Keeps the preset id, i.e. the text up to the next "/".
                             readLine = readLine.Substring(0, readLine.IndexOf("/"));
                             itemLine = client.DownloadString(theLazyNetUrl + "/games/preset/" + readLine);
-                            if (itemLine.Contains("TheLazyFrameworkSuiteName:") && itemLine.Contains("TheLazyFrameworkEffectOrdering:Pipeline.cfg for Mediator v1.1"))
+                            if (itemLine.Contains("TheLazyFrameworkSuiteName:") && itemLine.Contains("TheLazyFrameworkEffectOrdering:Pipeline.cfg for Mediator " + MediatorVersion))
                             {
                                 // The counters are stored as label text and parsed back. Refresh
                                 // repaints them during the blocking loop.
@@ -540,12 +540,12 @@ namespace Mediator
                                 }
                                 if (itemLine.StartsWith("        <li><a href=\"/games/game/"))
                                 {
-                                    presetGame.Text = itemLine.Split('>').GetValue(2).ToString().Replace("</a", "");
+                                    presetGame.Text = itemLine.Split('>')[2].Replace("</a", "");
                                     presetGame.Visible = true;
                                 }
                                 if (itemLine.StartsWith("        <div class=\"infoline\">Created by <a href=\"/users/u/"))
                                 {
-                                    presetAuthor.Text = itemLine.Split('>').GetValue(2).ToString().Replace("</a", "");
+                                    presetAuthor.Text = itemLine.Split('>')[2].Replace("</a", "");
                                     presetAuthor.Visible = true;
                                 }
                                 itemLine = itemLine.Replace("                ", "");
@@ -580,9 +580,9 @@ namespace Mediator
                 else
                     DownloadPreset.Visible = true;
                 // If the count did not grow since the previous page, this page added nothing new.
-                if (presetList.Count > 0 && presetList.Count == presetListCountLegacy)
+                if (presetList.Count > 0 && presetList.Count == previousPresetListCount)
                     InfoBox.Text = "No further compatible application preset found among the " + presetPage + ". bulk of 24 presets.";
-                presetListCountLegacy = presetList.Count;
+                previousPresetListCount = presetList.Count;
                 if (pictureList.Count < 2)
                 {
                     NextPreview.Visible = false;
@@ -600,9 +600,9 @@ namespace Mediator
         /// true enables Save and Reset and shows the tab pages; false disables and hides them while
         /// background work runs.
         /// </summary>
-        private void control(bool type)
+        private void control(bool enabled)
         {
-            if (type)
+            if (enabled)
             {
                 Save.Enabled = true;
                 Reset.Enabled = true;
@@ -638,9 +638,9 @@ namespace Mediator
                 foreach (ListViewItem item in Ordering1.Items)
                     if (e.Item.Name.CompareTo(item.Name) == 0)
                     {
-                        // The item text must contain a '-', or GetValue(1) throws.
-                        string itemPriority = e.Item.Text.Split('-').GetValue(1).ToString();
-                        if (itemPriority.CompareTo(item.Text.Split('-').GetValue(1).ToString()) == 0)
+                        // The item text must contain a '-', or Split('-')[1] throws.
+                        string itemSuite = e.Item.Text.Split('-')[1];
+                        if (itemSuite.CompareTo(item.Text.Split('-')[1]) == 0)
                         {
                             item.Selected = true;
                             if (item.Checked)
@@ -656,7 +656,7 @@ namespace Mediator
                         if (item.Checked)
                             item.ForeColor = Color.Lime;
                         else
-                            item.ForeColor = Color.FromArgb(1 * 0x40, 1 * 0x40, 1 * 0x40);
+                            item.ForeColor = Color.FromArgb(0x40, 0x40, 0x40);
         }
         /// <summary>
         /// Check changes are accepted only from a click inside the item's rectangle, or while

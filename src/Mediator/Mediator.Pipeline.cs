@@ -97,7 +97,7 @@ namespace Mediator
                     ListViewItem item = new ListViewItem(shaderName + " - " + path[0]);
                     item.Name = shaderName;
                     item.Checked = !line.StartsWith("//");
-                    item.ForeColor = item.Checked ? Color.Lime : Color.FromArgb(1 * 0x40, 1 * 0x40, 1 * 0x40);
+                    item.ForeColor = item.Checked ? Color.Lime : Color.FromArgb(0x40, 0x40, 0x40);
                     Ordering1.Items.Add(item);
                     if (item.Checked)
                         used++;
@@ -134,14 +134,14 @@ namespace Mediator
             {
                 using (StreamWriter writer = new StreamWriter(".\\ReShade\\Pipeline.cfg", false, Encoding.ASCII))
                     foreach (ListViewItem item in Ordering1.Items)
-                        writer.WriteLine((item.Checked ? "" : "//") + "#include \"" + item.Text.Split('-').GetValue(1).ToString().Trim() + "\\" + item.Name + ".h\"");
+                        writer.WriteLine((item.Checked ? "" : "//") + "#include \"" + item.Text.Split('-')[1].Trim() + "\\" + item.Name + ".h\"");
                 foreach (FM_Suite fm_Suite in fm_Suites)
                 {
                     string[] lines = File.ReadAllLines(".\\ReShade\\" + fm_Suite.fm_Suite.Name + ".cfg");
                     for (int i = 0; i < lines.Length; i++)
                         if (lines[i].StartsWith("#define "))
                         {
-                            string name = lines[i].Split(' ').GetValue(1).ToString();
+                            string name = lines[i].Split(' ')[1];
                             Control[] field = fm_Suite.fm_Suite.Controls.Find(name, true);
                             if (field.Length > 0)
                                 lines[i] = "#define " + name + " " + field[0].Text;

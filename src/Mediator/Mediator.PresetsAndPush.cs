@@ -51,9 +51,9 @@ namespace Mediator
                     // preset name containing path separators creates nested folders.
                     Directory.CreateDirectory(loc + BackupFolder.Text);
                     File.Copy(".\\ReShade\\Pipeline.cfg", loc + BackupFolder.Text + "\\Pipeline.cfg", true);
-                    foreach (FM_Suite fp in fm_Suites)
+                    foreach (FM_Suite fm_Suite in fm_Suites)
                     {
-                        File.Copy(".\\ReShade\\" + fp.fm_Suite.Name + ".cfg", loc + BackupFolder.Text + "\\" + fp.fm_Suite.Name + ".cfg", true);
+                        File.Copy(".\\ReShade\\" + fm_Suite.fm_Suite.Name + ".cfg", loc + BackupFolder.Text + "\\" + fm_Suite.fm_Suite.Name + ".cfg", true);
                     }
                     InfoBox.Text = "Created application preset \"" + BackupFolder.Text + "\" successfully in \"" + loc + BackupFolder.Text + "\\\"";
 
@@ -63,7 +63,7 @@ namespace Mediator
                     // A reader has to split on these markers, so their order matters.
                     using (StreamWriter sw = new StreamWriter(loc + BackupFolder.Text + "\\TheLazyNet\\TheLazyFrameworkPreset.cfg", false, Encoding.ASCII))
                     {
-                        sw.WriteLine("TheLazyFrameworkEffectOrdering:Pipeline.cfg for Mediator v1.1");
+                        sw.WriteLine("TheLazyFrameworkEffectOrdering:Pipeline.cfg for Mediator " + MediatorVersion);
                         using (StreamReader sr = new StreamReader(".\\ReShade\\Pipeline.cfg"))
                         {
                             while (!sr.EndOfStream)
@@ -71,10 +71,10 @@ namespace Mediator
                                 sw.WriteLine(sr.ReadLine());
                             }
                         }
-                        foreach (FM_Suite fp in fm_Suites)
+                        foreach (FM_Suite fm_Suite in fm_Suites)
                         {
-                            sw.WriteLine("TheLazyFrameworkSuiteName:" + fp.fm_Suite.Name);
-                            using (StreamReader sr = new StreamReader(".\\ReShade\\" + fp.fm_Suite.Name + ".cfg"))
+                            sw.WriteLine("TheLazyFrameworkSuiteName:" + fm_Suite.fm_Suite.Name);
+                            using (StreamReader sr = new StreamReader(".\\ReShade\\" + fm_Suite.fm_Suite.Name + ".cfg"))
                             {
                                 while (!sr.EndOfStream)
                                 {
@@ -105,7 +105,7 @@ namespace Mediator
                         if (originalName != null)
                         {
                             GameProfile gp = (GameProfile)GameProfiles.SelectedItem;
-                            gp.namePreset = presetName != null ? presetName : ((GameProfile)GameProfiles.SelectedItem).namePreset;
+                            gp.namePreset = presetName ?? gp.namePreset;
                             int index = GameProfiles.SelectedIndex;
                             GameProfiles.Items.Remove(GameProfiles.SelectedItem);
                             GameProfiles.Items.Insert(index, gp);
@@ -123,7 +123,7 @@ namespace Mediator
                         }
                     }
                 }
-                catch (Exception f) { InfoBox.Text = "Application preset creation failed due to the following error: " + f.Message; }
+                catch (Exception E) { InfoBox.Text = "Application preset creation failed due to the following error: " + E.Message; }
 
                 // Recomputes the button text after every attempt, failed ones included: "Update"
                 // if the name matches an existing preset, otherwise "Add".
@@ -315,9 +315,9 @@ namespace Mediator
                         InfoBox.Text = "First select or create a profile which you want to push.";
                     }
                 }
-                catch (Exception g)
+                catch (Exception E)
                 {
-                    InfoBox.Text = g.Message;
+                    InfoBox.Text = E.Message;
                 }
             }
             else

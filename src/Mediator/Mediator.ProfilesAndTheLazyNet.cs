@@ -54,8 +54,8 @@ namespace Mediator
                         // Split on '>' and take index 2: for "<li><a href=...>Name</a>" the parts
                         // are "<li", "<a href=...", "Name</a", so removing "</a" leaves the game
                         // name. A matching line with fewer than two '>' throws.
-                        if (html.StartsWith("        <li><a href=\"/games/game/")) { presetGame.Text = html.Split('>').GetValue(2).ToString().Replace("</a", ""); }
-                        if (html.StartsWith("        <div class=\"infoline\">Created by <a href=\"/users/u/")) { presetAuthor.Text = html.Split('>').GetValue(2).ToString().Replace("</a", ""); }
+                        if (html.StartsWith("        <li><a href=\"/games/game/")) { presetGame.Text = html.Split('>')[2].Replace("</a", ""); }
+                        if (html.StartsWith("        <div class=\"infoline\">Created by <a href=\"/users/u/")) { presetAuthor.Text = html.Split('>')[2].Replace("</a", ""); }
                         // Removes one 16-space indent so image lines nested at that depth can be
                         // matched by the prefix below.
                         html = html.Replace("                ", "");
@@ -89,8 +89,8 @@ namespace Mediator
                         while ((html = reader.ReadLine()) != null)
                         {
                             if (html.StartsWith("    <title>")) { presetTitle.Text = html.Replace("    <title>", "").Replace("</title>", ""); }
-                            if (html.StartsWith("        <li><a href=\"/games/game/")) { presetGame.Text = html.Split('>').GetValue(2).ToString().Replace("</a", ""); }
-                            if (html.StartsWith("        <div class=\"infoline\">Created by <a href=\"/users/u/")) { presetAuthor.Text = html.Split('>').GetValue(2).ToString().Replace("</a", ""); }
+                            if (html.StartsWith("        <li><a href=\"/games/game/")) { presetGame.Text = html.Split('>')[2].Replace("</a", ""); }
+                            if (html.StartsWith("        <div class=\"infoline\">Created by <a href=\"/users/u/")) { presetAuthor.Text = html.Split('>')[2].Replace("</a", ""); }
                             html = html.Replace("                ", "");
                             if (html.StartsWith("<img src=\"/static/media/smallthumb/"))
                             {
@@ -135,8 +135,8 @@ namespace Mediator
                 while ((html = reader.ReadLine()) != null)
                 {
                     if (html.StartsWith("    <title>")) { presetTitle.Text = html.Replace("    <title>", "").Replace("</title>", ""); }
-                    if (html.StartsWith("        <li><a href=\"/games/game/")) { presetGame.Text = html.Split('>').GetValue(2).ToString().Replace("</a", ""); }
-                    if (html.StartsWith("        <div class=\"infoline\">Created by <a href=\"/users/u/")) { presetAuthor.Text = html.Split('>').GetValue(2).ToString().Replace("</a", ""); }
+                    if (html.StartsWith("        <li><a href=\"/games/game/")) { presetGame.Text = html.Split('>')[2].Replace("</a", ""); }
+                    if (html.StartsWith("        <div class=\"infoline\">Created by <a href=\"/users/u/")) { presetAuthor.Text = html.Split('>')[2].Replace("</a", ""); }
                     html = html.Replace("                ", "");
                     if (html.StartsWith("<img src=\"/static/media/smallthumb/"))
                     {
@@ -284,18 +284,18 @@ namespace Mediator
                     File.Copy(((GameProfile)GameProfiles.SelectedItem).pathDll, newDll, true);
                     try
                     {
-                        ProcessStartInfo luminousShader = new ProcessStartInfo();
-                        luminousShader.UseShellExecute = true; luminousShader.WindowStyle = ProcessWindowStyle.Hidden;
+                        ProcessStartInfo mklink = new ProcessStartInfo();
+                        mklink.UseShellExecute = true; mklink.WindowStyle = ProcessWindowStyle.Hidden;
                         // The symbolic link points the game folder's ReShade.fx at the copy next
                         // to this executable, so one shader file serves every profile. mklink is a
                         // cmd built-in and usually needs elevation, hence cmd /c with the runas
                         // verb. An existing ReShade.fx is deleted first because mklink fails when
                         // the target name exists.
-                        luminousShader.FileName = "cmd"; string arg = "mklink \"" + Path.GetDirectoryName(((GameProfile)GameProfiles.SelectedItem).path) + "\\ReShade.fx\" \"" + Path.GetDirectoryName((Application.ExecutablePath)) + "\\ReShade.fx\"";
-                        luminousShader.Arguments = "/c " + arg; luminousShader.Verb = "runas"; if (File.Exists(Path.GetDirectoryName(((GameProfile)GameProfiles.SelectedItem).path) + "\\ReShade.fx")) { File.Delete(Path.GetDirectoryName(((GameProfile)GameProfiles.SelectedItem).path) + "\\ReShade.fx"); }
+                        mklink.FileName = "cmd"; string arg = "mklink \"" + Path.GetDirectoryName(((GameProfile)GameProfiles.SelectedItem).path) + "\\ReShade.fx\" \"" + Path.GetDirectoryName((Application.ExecutablePath)) + "\\ReShade.fx\"";
+                        mklink.Arguments = "/c " + arg; mklink.Verb = "runas"; if (File.Exists(Path.GetDirectoryName(((GameProfile)GameProfiles.SelectedItem).path) + "\\ReShade.fx")) { File.Delete(Path.GetDirectoryName(((GameProfile)GameProfiles.SelectedItem).path) + "\\ReShade.fx"); }
                         // Declining the elevation prompt throws; it is ignored, so the profile is
                         // still written without the link.
-                        try { Process.Start(luminousShader); } catch (Exception) { }   
+                        try { Process.Start(mklink); } catch (Exception) { }   
                     } catch (Exception exc) { InfoBox.Text = exc.Message; }
                     // The item is re-inserted at its own index and the old entry removed so the
                     // list refreshes its display for the changed module. A repeated IndexOf finds

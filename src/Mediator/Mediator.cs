@@ -33,12 +33,12 @@ namespace Mediator
         private int presetPage;
         private List<string>.Enumerator preset;
         private List<string>.Enumerator picture;
-        private int presetListCountLegacy;
+        private int previousPresetListCount;
         private controlStatus controlState;
         private Preview previewForm;
         private int timer;
-        private int minHeight;
-        private int maxHeight;
+        private int minWidth;
+        private int maxWidth;
         private bool resetReady;
         private string hoverItemName;
         private ListViewItem hoverItem;
@@ -66,8 +66,8 @@ namespace Mediator
         private bool loadStatus = true;
 
         private bool multiItem = true;
-        private int NPrev;
-        private int PPrev;
+        private int nextPreviewX;
+        private int previousPreviewX;
 
         private bool previewFormDisposed = true;
 
@@ -174,10 +174,9 @@ namespace Mediator
             // UP and DOWN lie over the InfoBox, which the designer added before them.
             UP.BringToFront();
             DOWN.BringToFront();
-            // These hold window widths despite their names. The expanded width adds the preview
-            // panel width plus a 20-pixel margin.
-            minHeight = this.Width;
-            maxHeight = this.Width + previewPanel.Size.Width + 20;
+            // The expanded width adds the preview panel width plus a 20-pixel margin.
+            minWidth = this.Width;
+            maxWidth = this.Width + previewPanel.Size.Width + 20;
             notifyIcon.Icon = this.Icon;
             notifyIcon.MouseClick += notifyIcon_MouseClick;
             Ordering1.GotFocus += Ordering1_GotFocus;
@@ -197,8 +196,8 @@ namespace Mediator
             Reset.MouseLeave += Reset_MouseLeave;
             // The resting X positions of the preview arrows are saved so that hover can nudge them
             // by 2 pixels and leave can put them back.
-            NPrev = NextPreview.Location.X;
-            PPrev = PreviousPreview.Location.X;
+            nextPreviewX = NextPreview.Location.X;
+            previousPreviewX = PreviousPreview.Location.X;
             InfoBox.Enter += InfoBox_Enter;
             SetupInfoLabel.Enter += InfoBox_Enter;
 
@@ -243,9 +242,9 @@ namespace Mediator
             using (IEnumerator<string> file = Directory.EnumerateFiles(@".\").GetEnumerator())
             while (file.MoveNext())
             {
-                if (file.Current.ToString().EndsWith(".exe") &&
-                    file.Current.ToString().CompareTo(@".\Mediator.exe") != 0 &&
-                    file.Current.ToString().CompareTo(@".\TransMod.exe") != 0)
+                if (file.Current.EndsWith(".exe") &&
+                    file.Current.CompareTo(@".\Mediator.exe") != 0 &&
+                    file.Current.CompareTo(@".\TransMod.exe") != 0)
                 {
                     SetupInfoLabel.Visible = false;
                     GameRemove.Visible = false;
@@ -550,12 +549,12 @@ namespace Mediator
                     e.Button == MouseButtons.Left)
                 {
                     // Item names are read as "shader - suite". Index 0 is the shader and index 1
-                    // is the suite. A name without '-' makes GetValue(1) throw, which the catch
+                    // is the suite. A name without '-' makes Split('-')[1] throw, which the catch
                     // swallows. A name with more than one '-' cuts the suite name at the second
                     // '-', so that name then matches no tab.
-                    string suitename = hoverItemName.Split('-').GetValue(1).ToString();
+                    string suitename = hoverItemName.Split('-')[1];
                     suitename = suitename.TrimStart(' ');
-                    string shadername = hoverItemName.Split('-').GetValue(0).ToString();
+                    string shadername = hoverItemName.Split('-')[0];
                     shadername = shadername.TrimEnd(' ');
                     foreach (FM_Suite fm_Suite in fm_Suites)
                     {
@@ -641,13 +640,13 @@ namespace Mediator
         /// </summary>
         private void PreviousPreview_MouseHover(object sender, EventArgs e)
         {
-            PreviousPreview.Location = new Point(PPrev - 2, PreviousPreview.Location.Y);
+            PreviousPreview.Location = new Point(previousPreviewX - 2, PreviousPreview.Location.Y);
             InfoBox.Text = "Displays the previous screenshot of the selected TheLazy.Net preset.";
         }
 
         private void PreviousPreview_MouseLeave(object sender, EventArgs e)
         {
-            PreviousPreview.Location = new Point(PPrev, PreviousPreview.Location.Y);
+            PreviousPreview.Location = new Point(previousPreviewX, PreviousPreview.Location.Y);
         }
 
         private void Reset_MouseHover(object sender, EventArgs e)
@@ -866,13 +865,13 @@ namespace Mediator
 
         private void NextPreview_MouseHover(object sender, EventArgs e)
         {
-            NextPreview.Location = new Point(NPrev + 2, NextPreview.Location.Y);
+            NextPreview.Location = new Point(nextPreviewX + 2, NextPreview.Location.Y);
             InfoBox.Text = "Displays the next screenshot of the selected TheLazy.Net preset.";
         }
 
         private void NextPreview_MouseLeave(object sender, EventArgs e)
         {
-            NextPreview.Location = new Point(NPrev, NextPreview.Location.Y);
+            NextPreview.Location = new Point(nextPreviewX, NextPreview.Location.Y);
         }
 
         /// <summary>
